@@ -60,7 +60,7 @@ namespace 更新程序
             API.文件_删除(InDir("old"));
             API.文件_删除(InDir("b"));
             API.文件_删除(InDir("missing"));
-            Assert.Equal(0, Directory.GetFileSystemEntries(dir).Length);
+            Assert.Empty(Directory.GetFileSystemEntries(dir));
         }
 
         [Fact]
