@@ -2,7 +2,7 @@
    xdg-open (which honours $BROWSER) without waiting for it. */
 #include <glib.h>
 
-int ShellExecuteA(int hwd, const char *lpOperation, const char *lpFile, const char *lpParameters, const char *lpDirectory, int nShowCmd)
+int ShellExecuteA(int hwnd, const char *lpOperation, const char *lpFile, const char *lpParameters, const char *lpDirectory, int nShowCmd)
 {
     char *argv[] = { "xdg-open", (char *)lpFile, NULL };
     if (g_strcmp0(lpOperation, "open") != 0)

@@ -3,9 +3,9 @@
 #include <glib.h>
 #include <stdio.h>
 
-int MessageBoxTimeoutA(void *hwnd, const char *lptex, const char *lpCaption, int uType, int wlange, int dwTimeout)
+int MessageBoxTimeoutA(void *hwnd, const char *lpText, const char *lpCaption, int uType, int wLanguageId, int dwTimeout)
 {
-    fprintf(stderr, "%s: %s\n", lpCaption, lptex);
+    fprintf(stderr, "%s: %s\n", lpCaption, lpText);
     g_usleep(dwTimeout * (gulong)1000);
     return 32000;
 }
